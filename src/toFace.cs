@@ -25,7 +25,8 @@ public class toFace : Verb
          // With constant set, the target is tracked indefinitely and nextVerbs never fire.
          if(!constant) 
          {
-            if(Vector3.Dot(transform.forward, lookDirection) >= 1f) 
+            // A reached facing can give a dot just under 1 in float (0.99999994), so 1 is not required.
+            if(Vector3.Dot(transform.forward, lookDirection) >= 0.99999f) 
             {
                isActive=false;
                audioS.Stop();
