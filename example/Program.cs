@@ -3,6 +3,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 
 Host.Reset();
 
@@ -66,3 +67,49 @@ while (scene != "level2" && Time.time < 60)
     if (now != doing) Console.WriteLine($"{Time.time,6:0.00}s noun at {noun.transform.position}, ball at {ball.transform.position}, {GameObject.FindGameObjectsWithTag("spark").Length} sparks, active: {doing = now}");
     if (SceneManager.GetActiveScene().name != scene) Console.WriteLine($"{Time.time,6:0.00}s scene \"{scene = SceneManager.GetActiveScene().name}\" loaded");
 }
+
+// The game: the controller with its HUD and the secret companion outlive scene loads; the rest is the main scene.
+Host.Reset("main");
+var game = new GameObject("game");
+game.AddComponent<DontDestroy>();
+var hud = game.AddComponent<Text>();
+game.AddComponent<PlayerController>().scoreText = hud;
+game.AddComponent<GameController>().tmpScore = hud;
+var ding = new GameObject("ding") { tag = "ding" }.AddComponent<AudioSource>();
+ding.gameObject.AddComponent<DingPlayer>();
+var task = new GameObject("task") { tag = "RPGTalkTask" }.AddComponent<RPGTalk>();
+new GameObject("task2") { tag = "RPGTalkTask" }.AddComponent<RPGTalk>();
+var secret = new GameObject("secret") { tag = "RPGSecretComp" }.AddComponent<RPGTalk>();
+secret.gameObject.AddComponent<DontDestroy>();
+var homeTalk = new GameObject("homeTalk") { tag = "RPGGoHome" }.AddComponent<RPGTalk>();
+homeTalk.gameObject.AddComponent<goHome>();
+new GameObject("camera").AddComponent<scr_camera>().rotate_amount = 1;
+new GameObject("alternate").AddComponent<GoAlternate>();
+
+scene = SceneManager.GetActiveScene().name;
+void Play(string what, float seconds)
+{
+    Console.WriteLine($"{Time.time,7:0.00}s {what}");
+    for (int i = (int)(seconds / Host.FrameTime); i > 0; i--)
+    {
+        if (ding.isPlaying) Console.WriteLine($"{Time.time,7:0.00}s ding");
+        ding.Stop();
+        Host.Step();
+        if (SceneManager.GetActiveScene().name != scene) Console.WriteLine($"{Time.time,7:0.00}s scene \"{scene = SceneManager.GetActiveScene().name}\" loaded");
+    }
+    Console.WriteLine($"{Time.time,7:0.00}s score {hud.text}, family {GameController.family}, at home {GameController.isHome}");
+}
+Play("start", 1);
+task.MakeChoice("1", 1);
+Play("a task talk makes a choice", 1);
+secret.MakeChoice("4", 1);
+Play("the secret talk makes choice 1 of question 4, then minutes pass", 200);
+homeTalk.isPlaying = true;
+Play("the go-home talk plays", 6);
+var outsideTalk = new GameObject("outsideTalk") { tag = "RPGGoOutside" }.AddComponent<RPGTalk>();
+outsideTalk.gameObject.AddComponent<goOutside>();
+Play("minutes pass at home", 200);
+outsideTalk.isPlaying = true;
+Play("the go-outside talk plays, then minutes pass", 200);
+secret.MakeChoice("4", 0);
+Play("the secret talk makes choice 0 of question 4", 1);

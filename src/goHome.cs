@@ -56,6 +56,7 @@ public class goHome : MonoBehaviour
 
         //go to house
         SceneManager.LoadScene("home");
+        GameController.isHome = true;
 
         //plus 1 to score
         GameController.score = GameController.score + 1;

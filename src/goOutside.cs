@@ -54,6 +54,7 @@ public class goOutside : MonoBehaviour
 
         //go outside
         SceneManager.LoadScene("outside");
+        GameController.isHome = false;
     }
 
 }

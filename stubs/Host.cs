@@ -26,8 +26,8 @@ namespace UnityEngine
             public float wakeAt;
         }
 
-        // A clean start: no objects, prefs or routines, the clock at zero and no scene name.
-        public static void Reset()
+        // A clean start: no objects, prefs or routines, the clock at zero and the given scene active.
+        public static void Reset(string scene = "")
         {
             frame = 0;
             objects.Clear();
@@ -35,7 +35,7 @@ namespace UnityEngine
             routines.Clear();
             touching.Clear();
             PlayerPrefs.ints.Clear();
-            SceneManager.active = "";
+            SceneManager.active = scene;
             SceneManager.loading = null;
         }
 
