@@ -113,3 +113,12 @@ outsideTalk.isPlaying = true;
 Play("the go-outside talk plays, then minutes pass", 200);
 secret.MakeChoice("4", 0);
 Play("the secret talk makes choice 0 of question 4", 1);
+
+// The input validators, fed key by key as the input field does: text and caret kept as they come back.
+foreach ((TMPro.TMP_InputValidator validator, string keys) in new (TMPro.TMP_InputValidator, string)[] { (new TMPro.TMP_DigitValidator(), "4a2"), (new TMPro.TMP_PhoneNumberValidator(), "555x1234567") })
+{
+    string text = "";
+    int pos = 0;
+    foreach (char key in keys) validator.Validate(ref text, ref pos, key);
+    Console.WriteLine($"{validator.GetType().Name} typed \"{keys}\": \"{text}\", caret at {pos}");
+}

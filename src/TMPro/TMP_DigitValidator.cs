@@ -5,6 +5,7 @@ namespace TMPro{
         public override char Validate(ref string text, ref int pos, char ch) {
             // Returning char 0 rejects anything but the ASCII digits 0 to 9.
             if(ch >= '0' && ch <= '9') {
+                text += ch;
                 pos += 1;
                 return ch;
             }
