@@ -5,8 +5,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
-Host.Reset();
-
 // A noun whose chain of verbs runs wait, approach, face, ascend, orbit, return, teleport, spawn.
 var noun = new GameObject("noun");
 var lamp = new GameObject("lamp");
