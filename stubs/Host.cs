@@ -59,7 +59,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in behaviours) Send(b, "Update");
             foreach (Routine r in routines.ToList())
             {
-                if (r.frame < frame && Time.realtimeSinceStartup >= r.wakeAt && objects.Contains(r.owner.gameObject)) Resume(r);
+                if (r.frame < frame && Time.realtimeSinceStartup >= r.wakeAt) Resume(r);
             }
             objects.RemoveAll(destroying.Contains);
             destroying.Clear();
