@@ -41,6 +41,7 @@ public class goHome : MonoBehaviour
         {
             //get time befor ethirs inside the object
             StartCoroutine(WaitUpdate());
+            talkStarted = true;
         }
 
     }

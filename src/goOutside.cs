@@ -39,6 +39,7 @@ public class goOutside : MonoBehaviour
         {
             //get time befor ethirs inside the object
             StartCoroutine(WaitUpdate());
+            talkStarted = true;
         }
 
     }

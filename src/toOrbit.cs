@@ -34,4 +34,11 @@ public class toOrbit : Verb
          }
       }
     }
+
+    public override void Conjugate() 
+    {
+      // Cleared before the base call, so every activation orbits for the full duration.
+      timeRunning = 0;
+      base.Conjugate();
+    }
 }

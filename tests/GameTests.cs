@@ -97,7 +97,7 @@ public class GameTests : Scene
     public void GoHomeLoadsHomeFiveSecondsAfterItsTalkPlaysAndAddsOneToScore()
     {
         var talk = Add<RPGTalk>(tag: "RPGGoHome");
-        Add<goHome>();
+        Add<goHome>().gameObject.AddComponent<DontDestroy>(); // kept through the load: a second coroutine would add to the score again
         GameController.isHome = false;
         GameController.score = 3;
         Host.Step();
@@ -114,7 +114,7 @@ public class GameTests : Scene
     public void GoOutsideLoadsOutsideTwoSecondsAfterItsTalkPlays()
     {
         var talk = Add<RPGTalk>(tag: "RPGGoOutside");
-        Add<goOutside>();
+        Add<goOutside>().gameObject.AddComponent<DontDestroy>();
         GameController.isHome = true;
         Host.Step();
         talk.isPlaying = true;
@@ -123,6 +123,9 @@ public class GameTests : Scene
         Host.Run(0.2f);
         Assert.Equal("outside", Loaded);
         Assert.False(GameController.isHome);
+        Add<Collider>(tag: "tree"); // the outside scene is not loaded over again
+        Host.Run(0.1f);
+        Assert.NotNull(GameObject.FindGameObjectWithTag("tree"));
     }
 
     [Fact]

@@ -112,6 +112,9 @@ public class VerbTests : Scene
         AssertNear(new Vector3(0, 0, -1), orbit.transform.position, 0.05f);
         Assert.False(orbit.isActive);
         Assert.True(next.isActive);
+        orbit.Conjugate(); // a second orbit lasts the duration again
+        Host.Run(0.5f);
+        Assert.True(orbit.isActive);
     }
 
     [Fact]
