@@ -180,6 +180,6 @@ public class GameTests : Scene
         camera.rotate_amount = 10;
         Host.Step();
         Host.Step();
-        Assert.Equal(10 * (Mathf.Sin(0.02f) + Mathf.Sin(0.04f)), camera.transform.eulerAngles.y, 3);
+        Assert.Equal(10 * (Mathf.Sin(Host.FrameTime) + Mathf.Sin(2 * Host.FrameTime)), camera.transform.eulerAngles.y, 3);
     }
 }
